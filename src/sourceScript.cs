@@ -375,7 +375,7 @@ public class sourceScript : MonoBehaviour
 				GameObject gameObject = (GameObject)current;
 				if (!gameObject.activeInHierarchy)
 				{
-					((Coloumn0).Remove(gameObject));
+					(Coloumn0).Remove(gameObject);
 					UnityRuntimeServices.Update(enumerator, gameObject);
 					print("Cleared CooumnArray");
 				}
@@ -394,7 +394,7 @@ public class sourceScript : MonoBehaviour
 				GameObject gameObject = (GameObject)current;
 				if (!gameObject.activeInHierarchy)
 				{
-					((Coloumn1).Remove(gameObject));
+					(Coloumn1).Remove(gameObject);
 					UnityRuntimeServices.Update(enumerator, gameObject);
 				}
 			}
@@ -412,7 +412,7 @@ public class sourceScript : MonoBehaviour
 				GameObject gameObject = (GameObject)current;
 				if (!gameObject.activeInHierarchy)
 				{
-					((Coloumn2).Remove(gameObject));
+					(Coloumn2).Remove(gameObject);
 					UnityRuntimeServices.Update(enumerator, gameObject);
 				}
 			}
@@ -430,7 +430,7 @@ public class sourceScript : MonoBehaviour
 				GameObject gameObject = (GameObject)current;
 				if (!gameObject.activeInHierarchy)
 				{
-					((Coloumn3).Remove(gameObject));
+					(Coloumn3).Remove(gameObject);
 					UnityRuntimeServices.Update(enumerator, gameObject);
 				}
 			}
@@ -448,7 +448,7 @@ public class sourceScript : MonoBehaviour
 				GameObject gameObject = (GameObject)current;
 				if (!gameObject.activeInHierarchy)
 				{
-					((Coloumn4).Remove(gameObject));
+					(Coloumn4).Remove(gameObject);
 					UnityRuntimeServices.Update(enumerator, gameObject);
 				}
 			}

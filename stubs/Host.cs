@@ -87,6 +87,7 @@ namespace StandIn
                 return;
             }
             Scene = scene;
+            Labels.Clear();
             Log("Loaded scene " + scene);
             build();
         }
@@ -235,7 +236,7 @@ namespace StandIn
             }
             catch (Exception e)
             {
-                LogException(routine.Owner, "coroutine", e);
+                LogException(routine.Owner, routine.Body.GetType().Name.Split('<', '>') is { Length: 3 } parts ? parts[1] : "coroutine", e);
                 routine.Done = true;
                 return;
             }

@@ -12,23 +12,35 @@ public static class Program
 {
     public static void Main()
     {
-        Scenes.Register();
-        Host.Load("SplashScreen");
+        Start();
         Flush();
         string line;
         while (!Host.HasQuit && (line = Console.ReadLine()) != null)
         {
-            var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-            if (words.Length == 0) continue;
-            try
-            {
-                Play(words);
-            }
-            catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
-            {
-                Console.WriteLine("? " + line);
-            }
+            Play(line);
             Flush();
+        }
+    }
+
+    /// <summary>Registers the scene builders and loads the first scene.</summary>
+    public static void Start()
+    {
+        Scenes.Register();
+        Host.Load("SplashScreen");
+    }
+
+    /// <summary>Plays one typed line.</summary>
+    public static void Play(string line)
+    {
+        var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0) return;
+        try
+        {
+            Play(words);
+        }
+        catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
+        {
+            Console.WriteLine("? " + line);
         }
     }
 

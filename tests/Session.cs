@@ -34,4 +34,32 @@ static class Session
         Host.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<T>()).First(c => c != null);
 
     public static MemoryScript Memory => Script<MemoryScript>();
+
+    /// <summary>From a new start into PlayScene by a menu button; the first cube is falling.</summary>
+    public static sourceScript PlayScene(string button = "EasyButton")
+    {
+        Start();
+        Play("wait 3", "click " + button, "wait 0.1");
+        return Script<sourceScript>();
+    }
+
+    /// <summary>Plays until the falling cube lands and the next one is released (or the scene ends).</summary>
+    public static CubeScript Land()
+    {
+        var source = Script<sourceScript>();
+        var released = source.cubeNo;
+        for (var frame = 0; source.cubeNo == released && Host.Scene == "PlayScene" && frame < 2000; frame++) Host.Frame();
+        return Host.Scene == "PlayScene" ? Find("Cube").GetComponent<CubeScript>() : null;
+    }
+
+    /// <summary>Sets the next cube's shade and column on sourceScript, as the inspector would, then lands the falling one.</summary>
+    public static CubeScript Next(int shade, int column)
+    {
+        var source = Script<sourceScript>();
+        source.ShadeRandomGenerated = shade;
+        source.PosRandomGenerated = column;
+        return Land();
+    }
+
+    public static int Column(Component cube) => Array.IndexOf(Scenes.Pos, cube.transform.position.x);
 }

@@ -62,4 +62,16 @@ static class Session
     }
 
     public static int Column(Component cube) => Array.IndexOf(Scenes.Pos, cube.transform.position.x);
+
+    /// <summary>
+    /// Ends the game: `extra` cubes land beside, then the first cube's column is stacked to the top
+    /// (shades 3 and 4, which neither merge with each other nor with the first cube).
+    /// </summary>
+    public static void EndGame(int extra = 0)
+    {
+        var column = Column(Find("Cube").transform);
+        for (var i = 0; i < extra; i++) Next(3, (column + 1) % 5);
+        for (var shade = 0; shade < 9 && Host.Scene == "PlayScene"; shade++) Next(3 + shade % 2, column);
+        Play("wait 6");
+    }
 }

@@ -36,9 +36,9 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public float gravityScale = 1;
-        [NonSerialized] internal bool sleeping;
 
-        public void Sleep() => sleeping = true;
+        /// <summary>No physics runs beyond the contacts, so there is nothing to put to sleep.</summary>
+        public void Sleep() { }
     }
 
     public class Collision2D
@@ -50,7 +50,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public bool mute;
-        public bool isPlaying;
+        public bool isPlaying { get; private set; }
 
         public void Play() => isPlaying = true;
     }

@@ -22,7 +22,7 @@ namespace UnityEngine
         /// <summary>Copies a GameObject with its components; references to the original point at the copy.</summary>
         public static Object Instantiate(Object original)
         {
-            var source = original as GameObject ?? ((Component)original).gameObject;
+            var source = (GameObject)original;
             var copy = new GameObject(source.name + "(Clone)", false) { tag = source.tag };
             var map = new Dictionary<object, object> { [source] = copy };
             foreach (var component in source.components)
@@ -35,11 +35,15 @@ namespace UnityEngine
             {
                 for (var type = component.GetType(); type != typeof(Object); type = type.BaseType)
                     foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        if (!field.IsDefined(typeof(NonSerializedAttribute)) && field.Name != nameof(Component.gameObject))
+                        if (!field.IsDefined(typeof(NonSerializedAttribute)))
                             field.SetValue(map[component], CopyValue(field.GetValue(component), map));
             }
-            copy.Activate(source.activeSelf);
-            return original is GameObject ? copy : (Object)map[original];
+            if (source.activeSelf)
+            {
+                foreach (var behaviour in copy.Behaviours()) Host.Send(behaviour, "Awake");
+                copy.SetActive(true);
+            }
+            return copy;
         }
 
         static object CopyValue(object value, Dictionary<object, object> map)
@@ -101,14 +105,6 @@ namespace UnityEngine
             if (!value) Host.StopCoroutines(this);
             foreach (var behaviour in Behaviours())
                 Host.Send(behaviour, value ? "OnEnable" : "OnDisable");
-        }
-
-        internal void Activate(bool value)
-        {
-            if (!value) return;
-            active = false;
-            foreach (var behaviour in Behaviours()) Host.Send(behaviour, "Awake");
-            SetActive(true);
         }
 
         internal List<MonoBehaviour> Behaviours()

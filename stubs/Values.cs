@@ -87,11 +87,7 @@ namespace UnityEngine
     public class Sprite : Object
     {
         public Sprite(string name) => this.name = name;
-        public override string ToString() => name;
     }
 
-    public class Font : Object
-    {
-        public Font(string name) => this.name = name;
-    }
+    public class Font : Object { }
 }

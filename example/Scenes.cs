@@ -2,7 +2,6 @@
 // each scene that the scripts load, a builder makes the objects that the scripts look up by tag,
 // with their components, inspector values, geometry and blank named sprites (../shared/scenes.md).
 using System;
-using System.Collections.Generic;
 using System.Reflection;
 using StandIn;
 using UnityEngine;

@@ -2,7 +2,6 @@
 // Collider2D, BoxCollider2D, Rigidbody2D, Collision2D, AudioSource, GUI, GUIStyle, Screen, Time,
 // WaitForSeconds, Random, Input, Touch, Application, PlayerPrefs; UnityEngine.UI.Text). No renderer,
 // sound, device or store is rebuilt: what the scripts set is kept for the host to show.
-using System;
 using System.Collections.Generic;
 using System.IO;
 using StandIn;

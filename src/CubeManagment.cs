@@ -197,12 +197,13 @@ public class CubeManagment : MonoBehaviour {
 		// cubes never enters the loop.
 		for(int index=0; index<RowArray8.Count-1; index++){
 			// Count is tested first, and && stops early, so a row with fewer than five cubes never
-			// reads [4]. Elimination runs once for each matching neighbour pair, so a row of five
-			// can call it up to four times in one check.
+			// reads [4]. The loop stops at the first matching neighbour pair, so a row is cleared
+			// and scored once.
 			if(RowArray8.Count>=5 && RowArray8[index].GetComponent<CubeScript>().HeightInt== RowArray8[index+1].GetComponent<CubeScript>().HeightInt && RowArray8[0].GetComponent<CubeScript>().Value==RowArray8[1].GetComponent<CubeScript>().Value && RowArray8[1].GetComponent<CubeScript>().Value==RowArray8[2].GetComponent<CubeScript>().Value && RowArray8[2].GetComponent<CubeScript>().Value==RowArray8[3].GetComponent<CubeScript>().Value && RowArray8[3].GetComponent<CubeScript>().Value==RowArray8[4].GetComponent<CubeScript>().Value){
 
 				canEliminated[8] = 1;
 				Elimination();
+				break;
 
 			}
 		}
@@ -211,11 +212,11 @@ public class CubeManagment : MonoBehaviour {
 
 	public void CheckRowArray7(){
 		for(int index=0; index<RowArray7.Count-1; index++){
-			// This row is matched only when it holds exactly five cubes, not five or more.
-			if(RowArray7.Count==5 && RowArray7[index].GetComponent<CubeScript>().HeightInt== RowArray7[index+1].GetComponent<CubeScript>().HeightInt && RowArray7[0].GetComponent<CubeScript>().Value==RowArray7[1].GetComponent<CubeScript>().Value && RowArray7[1].GetComponent<CubeScript>().Value==RowArray7[2].GetComponent<CubeScript>().Value && RowArray7[2].GetComponent<CubeScript>().Value==RowArray7[3].GetComponent<CubeScript>().Value && RowArray7[3].GetComponent<CubeScript>().Value==RowArray7[4].GetComponent<CubeScript>().Value){
+			if(RowArray7.Count>=5 && RowArray7[index].GetComponent<CubeScript>().HeightInt== RowArray7[index+1].GetComponent<CubeScript>().HeightInt && RowArray7[0].GetComponent<CubeScript>().Value==RowArray7[1].GetComponent<CubeScript>().Value && RowArray7[1].GetComponent<CubeScript>().Value==RowArray7[2].GetComponent<CubeScript>().Value && RowArray7[2].GetComponent<CubeScript>().Value==RowArray7[3].GetComponent<CubeScript>().Value && RowArray7[3].GetComponent<CubeScript>().Value==RowArray7[4].GetComponent<CubeScript>().Value){
 
 				canEliminated[7] = 1;
 				Elimination();
+				break;
 
 			}
 		}
@@ -231,6 +232,7 @@ public class CubeManagment : MonoBehaviour {
 
 				canEliminated[6] = 1;
 				Elimination();
+				break;
 
 			}
 		}
@@ -239,11 +241,11 @@ public class CubeManagment : MonoBehaviour {
 
 	public void CheckRowArray5(){
 		for(int index=0; index<RowArray5.Count-1; index++){
-			// Like row 7, this row needs exactly five cubes to be matched.
-			if(RowArray5.Count==5 && RowArray5[index].GetComponent<CubeScript>().HeightInt== RowArray5[index+1].GetComponent<CubeScript>().HeightInt && RowArray5[0].GetComponent<CubeScript>().Value==RowArray5[1].GetComponent<CubeScript>().Value && RowArray5[1].GetComponent<CubeScript>().Value==RowArray5[2].GetComponent<CubeScript>().Value && RowArray5[2].GetComponent<CubeScript>().Value==RowArray5[3].GetComponent<CubeScript>().Value && RowArray5[3].GetComponent<CubeScript>().Value==RowArray5[4].GetComponent<CubeScript>().Value){
+			if(RowArray5.Count>=5 && RowArray5[index].GetComponent<CubeScript>().HeightInt== RowArray5[index+1].GetComponent<CubeScript>().HeightInt && RowArray5[0].GetComponent<CubeScript>().Value==RowArray5[1].GetComponent<CubeScript>().Value && RowArray5[1].GetComponent<CubeScript>().Value==RowArray5[2].GetComponent<CubeScript>().Value && RowArray5[2].GetComponent<CubeScript>().Value==RowArray5[3].GetComponent<CubeScript>().Value && RowArray5[3].GetComponent<CubeScript>().Value==RowArray5[4].GetComponent<CubeScript>().Value){
 
 				canEliminated[5] = 1;
 				Elimination();
+				break;
 
 			}
 		}
@@ -258,6 +260,7 @@ public class CubeManagment : MonoBehaviour {
 
 				canEliminated[4] = 1;
 				Elimination();
+				break;
 
 			}
 		}
@@ -269,6 +272,7 @@ public class CubeManagment : MonoBehaviour {
 
 				canEliminated[3] = 1;
 				Elimination();
+				break;
 
 			}
 		}
@@ -280,6 +284,7 @@ public class CubeManagment : MonoBehaviour {
 
 				canEliminated[2] = 1;
 				Elimination();
+				break;
 
 			}
 		}
@@ -292,6 +297,7 @@ public class CubeManagment : MonoBehaviour {
 
 				canEliminated[1] = 1;
 				Elimination();
+				break;
 
 			}
 		}
@@ -303,6 +309,7 @@ public class CubeManagment : MonoBehaviour {
 
 				canEliminated[0] = 1;
 				Elimination();
+				break;
 
 			}
 		}
@@ -315,10 +322,6 @@ public class CubeManagment : MonoBehaviour {
 		public void Elimination(){
 			canChange = true;
 			StartCoroutine(GameObject.FindGameObjectWithTag("Source").GetComponent<sourceScript>().Bounding());
-			// Reposition runs before the flagged rows below are handled, so it compares against
-			// EliminatedRow as it was left by an earlier elimination. It also acts only on cubes
-			// already flagged by an earlier AfterEliminationSetting.
-			Reposition ();
 			canMove = true;
 			RareCase = true;
 
@@ -504,6 +507,9 @@ public class CubeManagment : MonoBehaviour {
 
 		}
 
+		// Reposition runs after the flagged rows are handled, so it releases the cubes flagged
+		// above the row just cleared.
+		Reposition ();
 
 	}
 

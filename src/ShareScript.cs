@@ -11,13 +11,13 @@ public class ShareScript : MonoBehaviour
     {
         if (this.gameObject.tag == "WhatsappButton")
         {
-            // The message text is sent into the URL without escaping.
-            Application.OpenURL("whatsapp://send?text= Woow.. i am playing a awesome game CUBES. You must try this one.My score is  " + MemoryScript.CurrentScore + " You can get the Game  on the link   https://play.google.com/store/apps/details?id=com.evdelix.cubes&hl=en");
+            // The message text is escaped, so its spaces and "&" stay in the text parameter.
+            Application.OpenURL("whatsapp://send?text=" + System.Uri.EscapeDataString(" Woow.. i am playing a awesome game CUBES. You must try this one.My score is  " + MemoryScript.CurrentScore + " You can get the Game  on the link   https://play.google.com/store/apps/details?id=com.evdelix.cubes&hl=en"));
            
             print("Clicked");
         }else if (this.gameObject.tag == "MailButton")
         {
-            Application.OpenURL("mailto:"+email_address+"?subject=Email&body= Woow.. i am playing a awesome game CUBES. You must try this one.My score is  " + MemoryScript.CurrentScore + " You can get the Game  on the link  https://play.google.com/store/apps/details?id=com.evdelix.cubes&hl=en ");
+            Application.OpenURL("mailto:"+email_address+"?subject=Email&body=" + System.Uri.EscapeDataString(" Woow.. i am playing a awesome game CUBES. You must try this one.My score is  " + MemoryScript.CurrentScore + " You can get the Game  on the link  https://play.google.com/store/apps/details?id=com.evdelix.cubes&hl=en "));
             print("Clicked");
         }else if (this.gameObject.tag == "SmsButton")
         {
@@ -26,7 +26,7 @@ public class ShareScript : MonoBehaviour
         }
         else if (this.gameObject.tag == "RateButton")
         {
-            Application.OpenURL("market://details?id=com/store/apps/details?id=com.evdelix.cubes&hl=en");
+            Application.OpenURL("market://details?id=com.evdelix.cubes&hl=en");
         }
     }
     public virtual void Main()

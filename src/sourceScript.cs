@@ -354,7 +354,8 @@ public class sourceScript : MonoBehaviour
 
 	/// <summary>
 	/// Drops inactive, for example pooled-away, cubes from the column chosen by the other cube's
-	/// WidthInt. Any other width value changes nothing.
+	/// WidthInt. Any other width value changes nothing. Each walk is over a copy of the column, so
+	/// removing a cube from the column does not disturb it.
 	/// </summary>
 	public virtual void ClearingColoumnArray(GameObject other)
 	{
@@ -364,7 +365,7 @@ public class sourceScript : MonoBehaviour
 		// Coloumn4, the same index order used in Bounding.
 		if (width == 4)
 		{
-			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Coloumn0);
+			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Coloumn0.ToArray());
 			while (enumerator.MoveNext())
 			{
 				object current = enumerator.Current;
@@ -383,7 +384,7 @@ public class sourceScript : MonoBehaviour
 		}
 		else if (width == 2)
 		{
-			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Coloumn1);
+			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Coloumn1.ToArray());
 			while (enumerator.MoveNext())
 			{
 				object current = enumerator.Current;
@@ -401,7 +402,7 @@ public class sourceScript : MonoBehaviour
 		}
 		else if (width == 0)
 		{
-			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Coloumn2);
+			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Coloumn2.ToArray());
 			while (enumerator.MoveNext())
 			{
 				object current = enumerator.Current;
@@ -419,7 +420,7 @@ public class sourceScript : MonoBehaviour
 		}
 		else if (width == -2)
 		{
-			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Coloumn3);
+			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Coloumn3.ToArray());
 			while (enumerator.MoveNext())
 			{
 				object current = enumerator.Current;
@@ -437,7 +438,7 @@ public class sourceScript : MonoBehaviour
 		}
 		else if (width == -4)
 		{
-			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Coloumn4);
+			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Coloumn4.ToArray());
 			while (enumerator.MoveNext())
 			{
 				object current = enumerator.Current;

@@ -1,3 +1,4 @@
+using System;
 using StandIn;
 using UnityEngine;
 using Xunit;
@@ -42,11 +43,11 @@ public class GameOverTests
         Play("click WhatsappButton", "click MailButton", "click SmsButton", "click RateButton", "click FBButton");
         Assert.Equal(5, Host.OpenedUrls.Count);
         Assert.StartsWith("whatsapp://send?text=", Host.OpenedUrls[0]);
-        Assert.Contains($"My score is  {score} ", Host.OpenedUrls[0]);
+        Assert.Contains($"My score is  {score} ", Uri.UnescapeDataString(Host.OpenedUrls[0]));
         Assert.StartsWith("mailto:", Host.OpenedUrls[1]);
-        Assert.Contains($"My score is  {score} ", Host.OpenedUrls[1]);
+        Assert.Contains($"My score is  {score} ", Uri.UnescapeDataString(Host.OpenedUrls[1]));
         Assert.StartsWith("sms:", Host.OpenedUrls[2]);
-        Assert.StartsWith("market://details?id=", Host.OpenedUrls[3]);
+        Assert.Equal("market://details" + new Uri(Script<FBShare>().Link).Query, Host.OpenedUrls[3]);
         Assert.StartsWith("https://www.facebook.com/dialog/feed?", Host.OpenedUrls[4]);
         Assert.Contains($"caption=I%20just%20got%20{score}score", Host.OpenedUrls[4]);
 

@@ -145,14 +145,16 @@ public class PlayTests
         var first = Find("Cube").GetComponent<CubeScript>();
         var row = Enumerable.Range(0, 5).Where(c => c != Column(first)).ToList();
         var above = Next(1 - first.Value, Column(first));
+        var top = Next(3, Column(first));
         var cubes = row.Select(c => Next(first.Value, c)).Prepend(first).ToList();
         var score = source.CurrentScore;
         Land();
         Play("wait 2");
         Assert.All(cubes, cube => Assert.False(cube.gameObject.activeSelf));
-        Assert.True(source.CurrentScore >= score + 2 + 5);
+        Assert.Equal(score + 2 + 5, source.CurrentScore);
         Assert.True(above.gameObject.activeSelf);
         Assert.Equal(-8.47f, above.transform.position.y, 2);
+        Assert.Equal(-6.33f, top.transform.position.y, 2);
         Assert.True(above.Set);
         Assert.Contains(above.gameObject, Script<CubeManagment>().RowArray8);
     }

@@ -17,24 +17,19 @@ public class DashLineAnimate : MonoBehaviour
     // Update is called once per frame
     public virtual void Update()
     {
-		float single;
 		// Moves right at 2 units per second while x is strictly between -3 and 3. If StartPos.x
 		// lies outside that range, the line is reset on every frame and never moves.
 		if (DashLine.transform.position.x > -3 && DashLine.transform.position.x < 3)
 		{
-				single = DashLine.transform.position.x + (2 * Time.deltaTime);
 				Vector3 position = DashLine.transform.position;
-				float single1 = single;
-				position.x = single1;
+				position.x += 2 * Time.deltaTime;
 				DashLine.transform.position = position;
 		}
 		else
 		{
-			single = StartPos.x;
-			Vector3 vector3 = DashLine.transform.position;
-			float single2 = single;
-			vector3.x = single2;
-			DashLine.transform.position = vector3;
+			Vector3 position = DashLine.transform.position;
+			position.x = StartPos.x;
+			DashLine.transform.position = position;
 		}
     }
     public virtual void Main()

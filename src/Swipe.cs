@@ -13,25 +13,23 @@ public class Swipe : MonoBehaviour
     {
         BackExit();
        
-        	// Counts only touches that are still active; lifted or cancelled fingers do not count.
-        	int num = 0;
-			Touch[] touches = Input.touches;
-		       var objectI = 0;
-		      
-		               while (objectI < touches.Length)
-		       
-		       {
-			if (touches[objectI].phase != TouchPhase.Ended && touches[objectI].phase != TouchPhase.Canceled)
-			{
-				num += 1;
-			}
-			objectI++;
-		}
+        // Counts only touches that are still active; lifted or cancelled fingers do not count.
+        int nTouchFingers = 0;
+        Touch[] touches = Input.touches;
+        var i = 0;
+        while (i < touches.Length)
+        {
+            if (touches[i].phase != TouchPhase.Ended && touches[i].phase != TouchPhase.Canceled)
+            {
+                nTouchFingers += 1;
+            }
+            i++;
+        }
         
         // The carousel is only moved while its x stays within -22.69 to 0.
         if (MovingObject.transform.position.x >= -22.69f && MovingObject.transform.position.x <= 0)
         {
-            	if (num > 0)
+            	if (nTouchFingers > 0)
             	{
             		if (!startSwipe)
             		{
@@ -49,7 +47,7 @@ public class Swipe : MonoBehaviour
             			MovingObject.transform.Translate(-0.3f, 0, 0);
             		}
             	}
-            	else if (num == 0)
+            	else if (nTouchFingers == 0)
             	{
             		// Once every finger is lifted, the next touch records a new start x.
             		startSwipe = false;
@@ -59,20 +57,16 @@ public class Swipe : MonoBehaviour
         {
             // Past the left limit, x is snapped back to -20, which lies inside the range, not to
             // the limit itself.
-            Vector3 vector3 = MovingObject.transform.position;
-			float single = -20;
-			vector3.x = single;
-			MovingObject.transform.position = vector3;
+            Vector3 position = MovingObject.transform.position;
+            position.x = -20;
+            MovingObject.transform.position = position;
         }
         else if (MovingObject.transform.position.x > 0)
         {
             // Past the right limit, x is clamped to 0.
-            int num3 = 0;
-        	Vector3 vector31;
-        	vector31 = MovingObject.transform.position;
-        	float single1 = (float)num3;
-        	vector31.x = single1;
-        	MovingObject.transform.position = vector31;
+            Vector3 position = MovingObject.transform.position;
+            position.x = 0;
+            MovingObject.transform.position = position;
         }
     }
     public virtual void BackExit()

@@ -8,7 +8,7 @@ public class BaseScript : MonoBehaviour
 	public virtual void Update()
 	{
 		// Pins the object at (0, -10.09) every frame, undoing any other movement.
-		gameObject.transform.position = new Vector2((float)0, -10.09f);
+		gameObject.transform.position = new Vector2(0, -10.09f);
 	}
 	public virtual void Main()
 	{

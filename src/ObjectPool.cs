@@ -27,7 +27,7 @@ public class ObjectPool : MonoBehaviour {
 	/// the PowerUp reference.
 	/// </summary>
 	public virtual void CubeGeneration (){
-		for (int _cubeGen = 0; _cubeGen < this.PoolCapacity; _cubeGen++) {
+		for (int i = 0; i < this.PoolCapacity; i++) {
 			this.cube = (GameObject)Instantiate(this.CubePrefab);
 			this.cube.SetActive(false);
 			this.Pool.Add(this.cube);

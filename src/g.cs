@@ -27,8 +27,8 @@ public class g : MonoBehaviour
 		// means at least two cubes are needed for the load to happen.
 		for (int i = 0; i < (ProgressCubes.Length - 1); i++)
 		{
-			yield return new WaitForSeconds((float)0.02f);
-			(((SpriteRenderer)ProgressCubes[i].GetComponent(typeof(SpriteRenderer))) != null ? ((SpriteRenderer)ProgressCubes[i].GetComponent(typeof(SpriteRenderer))) : (SpriteRenderer)null).enabled = true;
+			yield return new WaitForSeconds(0.02f);
+			((SpriteRenderer)ProgressCubes[i].GetComponent(typeof(SpriteRenderer))).enabled = true;
 			if (i == (ProgressCubes.Length - 2))
 			{
 				Application.LoadLevel("MenuScene");

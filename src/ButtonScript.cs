@@ -250,7 +250,7 @@ public class ButtonScript : MonoBehaviour {
 				// For a placed block, canUse is cleared once the piece's height, minus 2, is
 				// within 4 units of this column's last stacked position.
 				if (HeightInt - 2 <= SourceScript.ColoumnLastPos [Value] + 4) {
-					((ButtonScript)this.GetComponent (typeof(ButtonScript))).canUse = false;
+					canUse = false;
 					// This records the column as the highest button value before the comparison
 					// below reads it.
 					if (this.gameObject.transform.position.y >= SourceScript.ColoumnLastPos [Value]) {

@@ -102,10 +102,10 @@ public class CubeScript : MonoBehaviour
 		// The spawn column comes from the values the source already held, i.e. the previous cube's
 		// roll; this cube's own rolls are written back further down and become the preview for the
 		// next spawn.
-		float y = Pos[((sourceScript)GameObject.FindGameObjectWithTag("Source").GetComponent(typeof(sourceScript))).PosRandomGenerated];
-		gameObject.transform.position = new Vector3(y, gameObject.transform.position.y, gameObject.transform.position.z);
-		float y2 = GameObject.FindGameObjectWithTag("NextBlock").transform.position.y;
-		gameObject.transform.position = new Vector3(gameObject.transform.position.x, y2, gameObject.transform.position.z);
+		float x = Pos[((sourceScript)GameObject.FindGameObjectWithTag("Source").GetComponent(typeof(sourceScript))).PosRandomGenerated];
+		gameObject.transform.position = new Vector3(x, gameObject.transform.position.y, gameObject.transform.position.z);
+		float y = GameObject.FindGameObjectWithTag("NextBlock").transform.position.y;
+		gameObject.transform.position = new Vector3(gameObject.transform.position.x, y, gameObject.transform.position.z);
 		((sourceScript)GameObject.FindGameObjectWithTag("Source").GetComponent(typeof(sourceScript))).ShadeRandomGenerated = ShadeRandomGenerated;
 		((sourceScript)GameObject.FindGameObjectWithTag("Source").GetComponent(typeof(sourceScript))).PosRandomGenerated = PosRandomGenerated;
 		((sourceScript)GameObject.FindGameObjectWithTag("Source").GetComponent(typeof(sourceScript))).canScale = false;
@@ -171,15 +171,15 @@ public class CubeScript : MonoBehaviour
 		{
 			// Moves down by SpeedFactor units per second, e.g. speed 7 with a 0.02 s fixed step
 			// moves 0.14 per step, until the floor height below is passed.
-			var tmp2 = (gameObject.transform.position.y - (SpeedFactor * Time.fixedDeltaTime));
-			gameObject.transform.position = new Vector3(gameObject.transform.position.x, tmp2, gameObject.transform.position.z);
+			var y = gameObject.transform.position.y - SpeedFactor * Time.fixedDeltaTime;
+			gameObject.transform.position = new Vector3(gameObject.transform.position.x, y, gameObject.transform.position.z);
 		}
 		else
 		{
 			// At the floor the cube stops and rigidbody gravity is turned off, so physics does not
 			// pull it any further.
 			SpeedFactor = 0;
-			(((Rigidbody2D)gameObject.GetComponent(typeof(Rigidbody2D)))).gravityScale = 0f;
+			((Rigidbody2D)gameObject.GetComponent(typeof(Rigidbody2D))).gravityScale = 0f;
 		}
 	}
 
@@ -218,10 +218,10 @@ public class CubeScript : MonoBehaviour
 				((sourceScript)GameObject.FindGameObjectWithTag("Source").GetComponent(typeof(sourceScript))).CurrentScore = ((sourceScript)GameObject.FindGameObjectWithTag("Source").GetComponent(typeof(sourceScript))).CurrentScore + 2;
 				((AudioSource)GameObject.FindGameObjectWithTag("BG").GetComponent(typeof(AudioSource))).Play();
 			}
-			((CubeScript)gameObject.GetComponent(typeof(CubeScript))).SpeedFactor = 0;///value SET
+			SpeedFactor = 0;///value SET
 			// Once tagged "Base", later cubes land on this one through the Base branch below.
 			gameObject.tag = "Base";
-			((CubeScript)gameObject.GetComponent(typeof(CubeScript))).Set = true;//SET
+			Set = true;//SET
 			canCount = true;
 			((CubeScript)OtherCube.GetComponent(typeof(CubeScript))).canCount = false;//SET
 			isEliminated = false;
@@ -246,11 +246,11 @@ public class CubeScript : MonoBehaviour
 			{
 				if (!(ScoreAdded))
 					((sourceScript)GameObject.FindGameObjectWithTag("Source").GetComponent(typeof(sourceScript))).CurrentScore = ((sourceScript)GameObject.FindGameObjectWithTag("Source").GetComponent(typeof(sourceScript))).CurrentScore + 5;
-				((CubeScript)gameObject.GetComponent(typeof(CubeScript))).Merged = true;//SET
+				Merged = true;//SET
 				((Collider2D)other.gameObject.GetComponent(typeof(Collider2D))).enabled = false;
-				((CubeScript)gameObject.GetComponent(typeof(CubeScript))).SpeedFactor = 0;
+				SpeedFactor = 0;
 				yield return new WaitForSeconds(0.15f);
-				((CubeScript)gameObject.GetComponent(typeof(CubeScript))).SpeedFactor = 5;
+				SpeedFactor = 5;
 				((Collider2D)gameObject.GetComponent(typeof(Collider2D))).enabled = true;
 				// Drawn above the neighbour during the merge and put back to 1 afterwards, so the
 				// merging cube is seen on top.
@@ -258,7 +258,7 @@ public class CubeScript : MonoBehaviour
 				yield return new WaitForSeconds(0.35f);
 				gameObject.GetComponent<Renderer>().sortingOrder = 1;
 				((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).sprite = ColorShades[Value + 1];
-				((CubeScript)gameObject.GetComponent(typeof(CubeScript))).Value = ((CubeScript)gameObject.GetComponent(typeof(CubeScript))).Value + 1;
+				Value = Value + 1;
 				yield return new WaitForSeconds(0.15f);
 				//Bottom trackers merging controlling
 				for(int i = 0; i < 5; i++)
@@ -278,7 +278,7 @@ public class CubeScript : MonoBehaviour
 			else if (((CubeScript)other.gameObject.GetComponent(typeof(CubeScript))).Value != Value)
 			{
 				Alignment();
-				((CubeScript)gameObject.GetComponent(typeof(CubeScript))).SpeedFactor = 0;
+				SpeedFactor = 0;
 				if (canGenerate)
 				{
 					((sourceScript)GameObject.FindGameObjectWithTag("Source").GetComponent(typeof(sourceScript))).canGenerate = true;//SET
@@ -290,14 +290,14 @@ public class CubeScript : MonoBehaviour
 					((AudioSource)GameObject.FindGameObjectWithTag("BG").GetComponent(typeof(AudioSource))).Play();
 				}
 				gameObject.tag = "Base";//SET
-				((CubeScript)gameObject.GetComponent(typeof(CubeScript))).Set = true;//SET
+				Set = true;//SET
 				canCount = true;
 				isEliminated = false;
 			}
-			else if (((CubeScript)gameObject.GetComponent(typeof(CubeScript))).Value == 4)
+			else if (Value == 4)
 			{
 				Alignment();
-				((CubeScript)gameObject.GetComponent(typeof(CubeScript))).SpeedFactor = 0;//SET
+				SpeedFactor = 0;//SET
 				print("Collided");
 				if (canGenerate)
 				{
@@ -310,7 +310,7 @@ public class CubeScript : MonoBehaviour
 					((sourceScript)GameObject.FindGameObjectWithTag("Source").GetComponent(typeof(sourceScript))).CurrentScore = ((sourceScript)GameObject.FindGameObjectWithTag("Source").GetComponent(typeof(sourceScript))).CurrentScore + 2;
 				}
 				gameObject.tag = "Base";//SET
-				((CubeScript)gameObject.GetComponent(typeof(CubeScript))).Set = true;//SET
+				Set = true;//SET
 				canCount = true;
 				isEliminated = false;
 			}
@@ -467,62 +467,53 @@ public class CubeScript : MonoBehaviour
 	{
 		if (Set)
 		{
-			var tmp9 = HeightInt;
-			if (tmp9 == - 8)
+			if (HeightInt == - 8)
 			{
-				var tmp = - 8.472093f;
-				var tmp10 = transform.position;
-				tmp10.y = tmp;
-				transform.position = tmp10;
+				var position = transform.position;
+				position.y = - 8.472093f;
+				transform.position = position;
 			}
-			else if (tmp9 == - 6)
+			else if (HeightInt == - 6)
 			{
-				var tmp2 = - 6.318696f;
-				var tmp11 = transform.position;
-				tmp11.y = tmp2;
-				transform.position = tmp11;
+				var position = transform.position;
+				position.y = - 6.318696f;
+				transform.position = position;
 			}
-			else if (tmp9 == - 4)
+			else if (HeightInt == - 4)
 			{
-				var tmp3 = - 4.161555f;
-				var tmp12 = transform.position;
-				tmp12.y = tmp3;
-				transform.position = tmp12;
+				var position = transform.position;
+				position.y = - 4.161555f;
+				transform.position = position;
 			}
-			else if (tmp9 == - 2)
+			else if (HeightInt == - 2)
 			{
-				var tmp4 = - 2.008813f;
-				var tmp13 = transform.position;
-				tmp13.y = tmp4;
-				transform.position = tmp13;
+				var position = transform.position;
+				position.y = - 2.008813f;
+				transform.position = position;
 			}
-			else if (tmp9 == 0)
+			else if (HeightInt == 0)
 			{
-				var tmp5 = 0.146663f;
-				var tmp14 = transform.position;
-				tmp14.y = tmp5;
-				transform.position = tmp14;
+				var position = transform.position;
+				position.y = 0.146663f;
+				transform.position = position;
 			}
-			else if (tmp9 == 2)
+			else if (HeightInt == 2)
 			{
-				var tmp6 = 2.30395f;
-				var tmp15 = transform.position;
-				tmp15.y = tmp6;
-				transform.position = tmp15;
+				var position = transform.position;
+				position.y = 2.30395f;
+				transform.position = position;
 			}
-			else if (tmp9 == 4)
+			else if (HeightInt == 4)
 			{
-				var tmp7 = 4.44f;
-				var tmp16 = transform.position;
-				tmp16.y = tmp7;
-				transform.position = tmp16;
+				var position = transform.position;
+				position.y = 4.44f;
+				transform.position = position;
 			}
-			else if (tmp9 == 6)
+			else if (HeightInt == 6)
 			{
-				var tmp8 = 6.59f;
-				var tmp17 = transform.position;
-				tmp17.y = tmp8;
-				transform.position = tmp17;
+				var position = transform.position;
+				position.y = 6.59f;
+				transform.position = position;
 			}
 		}
 	}
@@ -653,8 +644,7 @@ public class CubeScript : MonoBehaviour
 	{
 		if (Set)
 		{
-			var tmp18 = WidthInt;
-			if (tmp18 == 4)
+			if (WidthInt == 4)
 			{
 				if (ColoumnCount && ! ColoumnCounted)
 				{
@@ -663,7 +653,7 @@ public class CubeScript : MonoBehaviour
 					ColoumnCounted = true;
 				}
 			}
-			else if (tmp18 == 2)
+			else if (WidthInt == 2)
 			{
 				if (ColoumnCount && ! ColoumnCounted)
 				{
@@ -672,7 +662,7 @@ public class CubeScript : MonoBehaviour
 					ColoumnCounted = true;
 				}
 			}
-			else if (tmp18 == 0)
+			else if (WidthInt == 0)
 			{
 				if (ColoumnCount && ! ColoumnCounted)
 				{
@@ -681,7 +671,7 @@ public class CubeScript : MonoBehaviour
 					ColoumnCounted = true;
 				}
 			}
-			else if (tmp18 == - 2)
+			else if (WidthInt == - 2)
 			{
 				if (ColoumnCount && ! ColoumnCounted)
 				{
@@ -690,7 +680,7 @@ public class CubeScript : MonoBehaviour
 					ColoumnCounted = true;
 				}
 			}
-			else if (tmp18 == - 4)
+			else if (WidthInt == - 4)
 			{
 				if (ColoumnCount && ! ColoumnCounted)
 				{
@@ -710,41 +700,35 @@ public class CubeScript : MonoBehaviour
 	{
 		if (CollidedFirst)
 		{
-			var tmp19 = WidthInt;
-			if (tmp19 == - 4)
+			if (WidthInt == - 4)
 			{
-				var tmp = - 4.32f;
-				var tmp20 = gameObject.transform.position;
-				tmp20.x = tmp;
-				gameObject.transform.position = tmp20;
+				var position = gameObject.transform.position;
+				position.x = - 4.32f;
+				gameObject.transform.position = position;
 			}
-			else if (tmp19 == - 2)
+			else if (WidthInt == - 2)
 			{
-				var tmp2 = - 2.16f;
-				var tmp21 = gameObject.transform.position;
-				tmp21.x = tmp2;
-				gameObject.transform.position = tmp21;
+				var position = gameObject.transform.position;
+				position.x = - 2.16f;
+				gameObject.transform.position = position;
 			}
-			else if (tmp19 == 0)
+			else if (WidthInt == 0)
 			{
-				var tmp3 = 0;
-				var tmp22 = gameObject.transform.position;
-				tmp22.x = tmp3;
-				gameObject.transform.position = tmp22;
+				var position = gameObject.transform.position;
+				position.x = 0;
+				gameObject.transform.position = position;
 			}
-			else if (tmp19 == 2)
+			else if (WidthInt == 2)
 			{
-				var tmp4 = 2.16f;
-				var tmp23 = gameObject.transform.position;
-				tmp23.x = tmp4;
-				gameObject.transform.position = tmp23;
+				var position = gameObject.transform.position;
+				position.x = 2.16f;
+				gameObject.transform.position = position;
 			}
-			else if (tmp19 == 4)
+			else if (WidthInt == 4)
 			{
-				var tmp5 = 4.32f;
-				var tmp24 = gameObject.transform.position;
-				tmp24.x = tmp5;
-				gameObject.transform.position = tmp24;
+				var position = gameObject.transform.position;
+				position.x = 4.32f;
+				gameObject.transform.position = position;
 			}
 		}
 	}

@@ -91,7 +91,7 @@ public class sourceScript : MonoBehaviour
 		PowerupMerged = false;
 		AddedCollider = false;
 		Times = 1;
-		Objectpool = ((ObjectPool)GameObject.FindGameObjectWithTag("BG").GetComponent(typeof(ObjectPool)));
+		Objectpool = (ObjectPool)GameObject.FindGameObjectWithTag("BG").GetComponent(typeof(ObjectPool));
 		Generated = false;
 		cubeNo = 0;
 		isPowerUp = false;
@@ -107,7 +107,7 @@ public class sourceScript : MonoBehaviour
 		// preview position here.
 		PosRandomGenerated = UnityEngine.Random.Range(0, 4);
 		MemoryScript.LevelNumber = LevelNumber;
-		(((SpriteRenderer)GameObject.FindGameObjectWithTag("PauseButton").GetComponent(typeof(SpriteRenderer)))).sprite = (((MemoryScript)GameObject.FindGameObjectWithTag("Memory").GetComponent(typeof(MemoryScript)))).SelectedPause;
+		((SpriteRenderer)GameObject.FindGameObjectWithTag("PauseButton").GetComponent(typeof(SpriteRenderer))).sprite = ((MemoryScript)GameObject.FindGameObjectWithTag("Memory").GetComponent(typeof(MemoryScript))).SelectedPause;
 	}
 
 	public virtual void Update()
@@ -118,12 +118,12 @@ public class sourceScript : MonoBehaviour
 		AddingtoBaseCubes();
 		SetSleep();
 		ClearNonColliderArray();
-		(((SpriteRenderer)GameObject.FindGameObjectWithTag("PauseButton").GetComponent(typeof(SpriteRenderer)))).sprite = (((MemoryScript)GameObject.FindGameObjectWithTag("Memory").GetComponent(typeof(MemoryScript)))).SelectedPause;
+		((SpriteRenderer)GameObject.FindGameObjectWithTag("PauseButton").GetComponent(typeof(SpriteRenderer))).sprite = ((MemoryScript)GameObject.FindGameObjectWithTag("Memory").GetComponent(typeof(MemoryScript))).SelectedPause;
 		// Copies five preview sprites each frame, so both NextBlock and SelectedNextBlock must
 		// hold at least five entries.
 		for (int j = 0; j < 5; j++)
 		{
-			(NextBlock)[j] = (((MemoryScript)GameObject.FindGameObjectWithTag("Memory").GetComponent(typeof(MemoryScript)))).SelectedNextBlock[j];
+			NextBlock[j] = ((MemoryScript)GameObject.FindGameObjectWithTag("Memory").GetComponent(typeof(MemoryScript))).SelectedNextBlock[j];
 		}
 		NextDisplay();
 		CubeGeneration();
@@ -154,7 +154,7 @@ public class sourceScript : MonoBehaviour
 			// not advance.
 			if (!isPowerUp)
 			{
-				((Objectpool.Pool)[cubeNo]).SetActive(true);
+				Objectpool.Pool[cubeNo].SetActive(true);
 				cubeNo++;
 			}
 		}
@@ -167,7 +167,7 @@ public class sourceScript : MonoBehaviour
 				canGenerate = false;
 				if (!isPowerUp)
 				{
-					((Objectpool.Pool)[cubeNo]).SetActive(true);
+					Objectpool.Pool[cubeNo].SetActive(true);
 					cubeNo++;
 				}
 			}
@@ -183,22 +183,20 @@ public class sourceScript : MonoBehaviour
 	{
 		if (!canScale)
 		{
-			Nextblock.transform.localScale = new Vector3((float)1, (float)1, (float)1);
-			int NextBlockX = 0;
+			Nextblock.transform.localScale = new Vector3(1, 1, 1);
 			Vector3 NextBlockPos = Nextblock.transform.position;
-			NextBlockPos.x = NextBlockX;
+			NextBlockPos.x = 0;
 			Nextblock.transform.position = NextBlockPos;
 		}
 		else if (canScale)
-		if (!(Nextblock.transform.localScale.x <= (float)0.2f))
+		if (!(Nextblock.transform.localScale.x <= 0.2f))
 		{
+			Vector3 NextBlockPos = Nextblock.transform.position;
 			// Uses the same index that later picks the spawn column, so the preview lines up with
 			// where the cube will fall.
-			float NextBlockX = Pos[PosRandomGenerated];
-			Vector3 NextBlockPos = Nextblock.transform.position;
-			NextBlockPos.x = NextBlockX;
+			NextBlockPos.x = Pos[PosRandomGenerated];
 			Nextblock.transform.position = NextBlockPos;
-			iTween.ScaleUpdate(GameObject.FindGameObjectWithTag("NextBlock"), new Vector3((float)0.2f, (float)1, (float)0), (float)1);
+			iTween.ScaleUpdate(GameObject.FindGameObjectWithTag("NextBlock"), new Vector3(0.2f, 1, 0), 1);
 		}
 	}
 
@@ -221,7 +219,7 @@ public class sourceScript : MonoBehaviour
 			// Only odd levels change the shade count: 2, 3, 4 and 5 at levels 3, 5, 7 and 9, then
 			// back to 1 at level 11.
 			LevelNumber = 3;
-			(((MemoryScript)GameObject.FindGameObjectWithTag("Memory").GetComponent(typeof(MemoryScript)))).ColourShadeNumber = 2;
+			((MemoryScript)GameObject.FindGameObjectWithTag("Memory").GetComponent(typeof(MemoryScript))).ColourShadeNumber = 2;
 		}
 		else if ((CurrentScore >= 1500) && (CurrentScore < 2000))
 		{
@@ -230,7 +228,7 @@ public class sourceScript : MonoBehaviour
 		else if ((CurrentScore >= 2000) && (CurrentScore < 2500))
 		{
 			LevelNumber = 5;
-			(((MemoryScript)GameObject.FindGameObjectWithTag("Memory").GetComponent(typeof(MemoryScript)))).ColourShadeNumber = 3;
+			((MemoryScript)GameObject.FindGameObjectWithTag("Memory").GetComponent(typeof(MemoryScript))).ColourShadeNumber = 3;
 		}
 		else if ((CurrentScore >= 2500) && (CurrentScore < 3000))
 		{
@@ -239,7 +237,7 @@ public class sourceScript : MonoBehaviour
 		else if ((CurrentScore >= 3000) && (CurrentScore < 3500))
 		{
 			LevelNumber = 7;
-			(((MemoryScript)GameObject.FindGameObjectWithTag("Memory").GetComponent(typeof(MemoryScript)))).ColourShadeNumber = 4;
+			((MemoryScript)GameObject.FindGameObjectWithTag("Memory").GetComponent(typeof(MemoryScript))).ColourShadeNumber = 4;
 		}
 		else if ((CurrentScore >= 3500) && (CurrentScore < 4000))
 		{
@@ -248,7 +246,7 @@ public class sourceScript : MonoBehaviour
 		else if ((CurrentScore >= 4000) && (CurrentScore < 4500))
 		{
 			LevelNumber = 9;
-			(((MemoryScript)GameObject.FindGameObjectWithTag("Memory").GetComponent(typeof(MemoryScript)))).ColourShadeNumber = 5;
+			((MemoryScript)GameObject.FindGameObjectWithTag("Memory").GetComponent(typeof(MemoryScript))).ColourShadeNumber = 5;
 		}
 		else if ((CurrentScore >= 4500) && (CurrentScore < 5000))
 		{
@@ -257,7 +255,7 @@ public class sourceScript : MonoBehaviour
 		else if ((CurrentScore >= 5000) && (CurrentScore < 5500))
 		{
 			LevelNumber = 11;
-			(((MemoryScript)GameObject.FindGameObjectWithTag("Memory").GetComponent(typeof(MemoryScript)))).ColourShadeNumber = 1;
+			((MemoryScript)GameObject.FindGameObjectWithTag("Memory").GetComponent(typeof(MemoryScript))).ColourShadeNumber = 1;
 		}
 		else if ((CurrentScore >= 5500) && (CurrentScore < 6000))
 		{
@@ -281,12 +279,12 @@ public class sourceScript : MonoBehaviour
 	/// </summary>
 	public virtual void CollidedRestriction()
 	{
-		if ((Collided && !(((CubeManagment)GameObject.FindGameObjectWithTag("BG").GetComponent(typeof(CubeManagment)))).RemoveCubes) && Set && eliminateDone)
+		if (Collided && !((CubeManagment)GameObject.FindGameObjectWithTag("BG").GetComponent(typeof(CubeManagment))).RemoveCubes && Set && eliminateDone)
 		{
 			// Exactly five MoveButtons are expected, one per column.
 			for (int j = 0; j < 5; j++)
 			{
-				(((ButtonScript)MoveButtons[j].GetComponent(typeof(ButtonScript)))).canUse = false;
+				((ButtonScript)MoveButtons[j].GetComponent(typeof(ButtonScript))).canUse = false;
 			}
 		}
 	}
@@ -305,20 +303,20 @@ public class sourceScript : MonoBehaviour
 			{
 				current = RuntimeServices.Coerce(current, typeof(GameObject));
 			}
-			GameObject gameObject = (GameObject)current;
+			GameObject cube = (GameObject)current;
 			print("Called Collider ");
-			(((Collider2D)gameObject.GetComponent(typeof(Collider2D))) != null ? ((Collider2D)gameObject.GetComponent(typeof(Collider2D))) : (Collider2D)null).enabled = true;
+			((Collider2D)cube.GetComponent(typeof(Collider2D))).enabled = true;
 			// UnityRuntimeServices.Update writes the element back through the enumerator after
 			// each member change.
-			UnityRuntimeServices.Update(enumerator, gameObject);
-			(((CubeScript)gameObject.GetComponent(typeof(CubeScript))) != null ? ((CubeScript)gameObject.GetComponent(typeof(CubeScript))) : (CubeScript)null).Set = false;
-			UnityRuntimeServices.Update(enumerator, gameObject);
-			(((CubeScript)gameObject.GetComponent(typeof(CubeScript))) != null ? ((CubeScript)gameObject.GetComponent(typeof(CubeScript))) : (CubeScript)null).SpeedFactor = 5;
-			UnityRuntimeServices.Update(enumerator, gameObject);
-			(((CubeScript)gameObject.GetComponent(typeof(CubeScript))) != null ? ((CubeScript)gameObject.GetComponent(typeof(CubeScript))) : (CubeScript)null).AddIndex = true;
-			UnityRuntimeServices.Update(enumerator, gameObject);
-			(((CubeScript)gameObject.GetComponent(typeof(CubeScript))) != null ? ((CubeScript)gameObject.GetComponent(typeof(CubeScript))) : (CubeScript)null).ClearFromColoumnArray = true;
-			UnityRuntimeServices.Update(enumerator, gameObject);
+			UnityRuntimeServices.Update(enumerator, cube);
+			((CubeScript)cube.GetComponent(typeof(CubeScript))).Set = false;
+			UnityRuntimeServices.Update(enumerator, cube);
+			((CubeScript)cube.GetComponent(typeof(CubeScript))).SpeedFactor = 5;
+			UnityRuntimeServices.Update(enumerator, cube);
+			((CubeScript)cube.GetComponent(typeof(CubeScript))).AddIndex = true;
+			UnityRuntimeServices.Update(enumerator, cube);
+			((CubeScript)cube.GetComponent(typeof(CubeScript))).ClearFromColoumnArray = true;
+			UnityRuntimeServices.Update(enumerator, cube);
 		}
 	}
 
@@ -330,7 +328,7 @@ public class sourceScript : MonoBehaviour
 	{
 		if (AddedCollider)
 		{
-			(NonColliderArray).Clear();
+			NonColliderArray.Clear();
 			AddedCollider = false;
 		}
 	}
@@ -359,11 +357,10 @@ public class sourceScript : MonoBehaviour
 	/// </summary>
 	public virtual void ClearingColoumnArray(GameObject other)
 	{
-		WidthInt = (((CubeScript)other.GetComponent(typeof(CubeScript)))).WidthInt;
-		int width = WidthInt;
+		WidthInt = ((CubeScript)other.GetComponent(typeof(CubeScript))).WidthInt;
 		// Mapping is 4 to Coloumn0, 2 to Coloumn1, 0 to Coloumn2, -2 to Coloumn3 and -4 to
 		// Coloumn4, the same index order used in Bounding.
-		if (width == 4)
+		if (WidthInt == 4)
 		{
 			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Coloumn0.ToArray());
 			while (enumerator.MoveNext())
@@ -373,16 +370,16 @@ public class sourceScript : MonoBehaviour
 				{
 					current = RuntimeServices.Coerce(current, typeof(GameObject));
 				}
-				GameObject gameObject = (GameObject)current;
-				if (!gameObject.activeInHierarchy)
+				GameObject cube = (GameObject)current;
+				if (!cube.activeInHierarchy)
 				{
-					(Coloumn0).Remove(gameObject);
-					UnityRuntimeServices.Update(enumerator, gameObject);
+					Coloumn0.Remove(cube);
+					UnityRuntimeServices.Update(enumerator, cube);
 					print("Cleared CooumnArray");
 				}
 			}
 		}
-		else if (width == 2)
+		else if (WidthInt == 2)
 		{
 			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Coloumn1.ToArray());
 			while (enumerator.MoveNext())
@@ -392,15 +389,15 @@ public class sourceScript : MonoBehaviour
 				{
 					current = RuntimeServices.Coerce(current, typeof(GameObject));
 				}
-				GameObject gameObject = (GameObject)current;
-				if (!gameObject.activeInHierarchy)
+				GameObject cube = (GameObject)current;
+				if (!cube.activeInHierarchy)
 				{
-					(Coloumn1).Remove(gameObject);
-					UnityRuntimeServices.Update(enumerator, gameObject);
+					Coloumn1.Remove(cube);
+					UnityRuntimeServices.Update(enumerator, cube);
 				}
 			}
 		}
-		else if (width == 0)
+		else if (WidthInt == 0)
 		{
 			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Coloumn2.ToArray());
 			while (enumerator.MoveNext())
@@ -410,15 +407,15 @@ public class sourceScript : MonoBehaviour
 				{
 					current = RuntimeServices.Coerce(current, typeof(GameObject));
 				}
-				GameObject gameObject = (GameObject)current;
-				if (!gameObject.activeInHierarchy)
+				GameObject cube = (GameObject)current;
+				if (!cube.activeInHierarchy)
 				{
-					(Coloumn2).Remove(gameObject);
-					UnityRuntimeServices.Update(enumerator, gameObject);
+					Coloumn2.Remove(cube);
+					UnityRuntimeServices.Update(enumerator, cube);
 				}
 			}
 		}
-		else if (width == -2)
+		else if (WidthInt == -2)
 		{
 			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Coloumn3.ToArray());
 			while (enumerator.MoveNext())
@@ -428,15 +425,15 @@ public class sourceScript : MonoBehaviour
 				{
 					current = RuntimeServices.Coerce(current, typeof(GameObject));
 				}
-				GameObject gameObject = (GameObject)current;
-				if (!gameObject.activeInHierarchy)
+				GameObject cube = (GameObject)current;
+				if (!cube.activeInHierarchy)
 				{
-					(Coloumn3).Remove(gameObject);
-					UnityRuntimeServices.Update(enumerator, gameObject);
+					Coloumn3.Remove(cube);
+					UnityRuntimeServices.Update(enumerator, cube);
 				}
 			}
 		}
-		else if (width == -4)
+		else if (WidthInt == -4)
 		{
 			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Coloumn4.ToArray());
 			while (enumerator.MoveNext())
@@ -446,11 +443,11 @@ public class sourceScript : MonoBehaviour
 				{
 					current = RuntimeServices.Coerce(current, typeof(GameObject));
 				}
-				GameObject gameObject = (GameObject)current;
-				if (!gameObject.activeInHierarchy)
+				GameObject cube = (GameObject)current;
+				if (!cube.activeInHierarchy)
 				{
-					(Coloumn4).Remove(gameObject);
-					UnityRuntimeServices.Update(enumerator, gameObject);
+					Coloumn4.Remove(cube);
+					UnityRuntimeServices.Update(enumerator, cube);
 				}
 			}
 		}
@@ -463,7 +460,7 @@ public class sourceScript : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Bounding()
 	{
-		if (!RuntimeServices.EqualityOperator(((Component)this).gameObject.tag, GameObject.FindGameObjectWithTag("Cube")))
+		if (!RuntimeServices.EqualityOperator(gameObject.tag, GameObject.FindGameObjectWithTag("Cube")))
 		{
 			// Count - 1 bounds the loop so i + 1 stays valid. Columns with zero or one cube are
 			// skipped.
@@ -474,19 +471,19 @@ public class sourceScript : MonoBehaviour
 				if (!thisBound.Intersects(nextBound))
 				{
 					// With the default fixedDeltaTime of 0.02 this moves 1 unit per call.
-					float CubeY = Coloumn0[i].gameObject.transform.position.y - ((50) * Time.fixedDeltaTime);
+					float CubeY = Coloumn0[i].gameObject.transform.position.y - 50 * Time.fixedDeltaTime;
 					Vector3 CubesPos = Coloumn0[i].gameObject.transform.position;
 					CubesPos.y = CubeY;
 					Coloumn0[i].gameObject.transform.position = CubesPos;
-					(((Collider2D)Coloumn0[i].GetComponent(typeof(Collider2D))) != null ? ((Collider2D)Coloumn0[i].GetComponent(typeof(Collider2D))) : (Collider2D)null).enabled = true;
+					((Collider2D)Coloumn0[i].GetComponent(typeof(Collider2D))).enabled = true;
 					print(" not Bounding1");
 					print(RuntimeServices.op_Addition(" i is  ", i));
 					print(RuntimeServices.op_Addition(" i+1 is  ", i + 1));
 				}
 				else if (thisBound.Intersects(nextBound))
 				{
-					(((CubeScript)Coloumn0[i].GetComponent(typeof(CubeScript))) != null ? ((CubeScript)Coloumn0[i].GetComponent(typeof(CubeScript))) : (CubeScript)null).SpeedFactor = 0;
-					(((Collider2D)Coloumn0[i].GetComponent(typeof(Collider2D))) != null ? ((Collider2D)Coloumn0[i].GetComponent(typeof(Collider2D))) : (Collider2D)null).enabled = true;
+					((CubeScript)Coloumn0[i].GetComponent(typeof(CubeScript))).SpeedFactor = 0;
+					((Collider2D)Coloumn0[i].GetComponent(typeof(Collider2D))).enabled = true;
 					print("Bounding1");
 					print(RuntimeServices.op_Addition(" i is  ", i));
 					print(RuntimeServices.op_Addition(" i+1 is  ", i + 1));
@@ -498,19 +495,19 @@ public class sourceScript : MonoBehaviour
 				bound4 = Coloumn1[j + 1].GetComponent<Renderer>().bounds;
 				if (!bound3.Intersects(bound4))
 				{
-					float cube2Y = Coloumn1[j].gameObject.transform.position.y - ((50) * Time.fixedDeltaTime);
+					float cube2Y = Coloumn1[j].gameObject.transform.position.y - 50 * Time.fixedDeltaTime;
 					Vector3 cube2Pos = Coloumn1[j].gameObject.transform.position;
 					cube2Pos.y = cube2Y;
 					Coloumn1[j].gameObject.transform.position = cube2Pos;
-					(((Collider2D)Coloumn1[j].GetComponent(typeof(Collider2D))) != null ? ((Collider2D)Coloumn1[j].GetComponent(typeof(Collider2D))) : (Collider2D)null).enabled = true;
+					((Collider2D)Coloumn1[j].GetComponent(typeof(Collider2D))).enabled = true;
 					print(" not Bounding2");
 					print(RuntimeServices.op_Addition(" j is  ", j));
 					print(RuntimeServices.op_Addition(" j+1 is  ", j + 1));
 				}
 				else if (bound3.Intersects(bound4))
 				{
-					(((CubeScript)Coloumn1[j].GetComponent(typeof(CubeScript))) != null ? ((CubeScript)Coloumn1[j].GetComponent(typeof(CubeScript))) : (CubeScript)null).SpeedFactor = 0;
-					(((Collider2D)Coloumn1[j].GetComponent(typeof(Collider2D))) != null ? ((Collider2D)Coloumn1[j].GetComponent(typeof(Collider2D))) : (Collider2D)null).enabled = true;
+					((CubeScript)Coloumn1[j].GetComponent(typeof(CubeScript))).SpeedFactor = 0;
+					((Collider2D)Coloumn1[j].GetComponent(typeof(Collider2D))).enabled = true;
 					print("Bounding2");
 					print(RuntimeServices.op_Addition(" j is  ", j));
 					print(RuntimeServices.op_Addition(" j+1 is  ", j + 1));
@@ -522,19 +519,19 @@ public class sourceScript : MonoBehaviour
 				bound6 = Coloumn2[k + 1].GetComponent<Renderer>().bounds;
 				if (!bound5.Intersects(bound6))
 				{
-					float cube3Y = Coloumn2[k].gameObject.transform.position.y - ((50) * Time.fixedDeltaTime);
+					float cube3Y = Coloumn2[k].gameObject.transform.position.y - 50 * Time.fixedDeltaTime;
 					Vector3 cube3Pos = Coloumn2[k].gameObject.transform.position;
 					cube3Pos.y = cube3Y;
 					Coloumn2[k].gameObject.transform.position = cube3Pos;
-					(((Collider2D)Coloumn2[k].GetComponent(typeof(Collider2D))) != null ? ((Collider2D)Coloumn2[k].GetComponent(typeof(Collider2D))) : (Collider2D)null).enabled = true;
+					((Collider2D)Coloumn2[k].GetComponent(typeof(Collider2D))).enabled = true;
 					print(" not Bounding3");
 					print(RuntimeServices.op_Addition(" k is  ", k));
 					print(RuntimeServices.op_Addition(" k+1 is  ", k + 1));
 				}
 				else if (bound5.Intersects(bound6))
 				{
-					(((CubeScript)Coloumn2[k].GetComponent(typeof(CubeScript))) != null ? ((CubeScript)Coloumn2[k].GetComponent(typeof(CubeScript))) : (CubeScript)null).SpeedFactor = 0;
-					(((Collider2D)Coloumn2[k].GetComponent(typeof(Collider2D))) != null ? ((Collider2D)Coloumn2[k].GetComponent(typeof(Collider2D))) : (Collider2D)null).enabled = true;
+					((CubeScript)Coloumn2[k].GetComponent(typeof(CubeScript))).SpeedFactor = 0;
+					((Collider2D)Coloumn2[k].GetComponent(typeof(Collider2D))).enabled = true;
 					print("Bounding3");
 					print(RuntimeServices.op_Addition(" k is  ", k));
 					print(RuntimeServices.op_Addition(" k+1 is  ", k + 1));
@@ -546,19 +543,19 @@ public class sourceScript : MonoBehaviour
 				bound8 = Coloumn3[l + 1].GetComponent<Renderer>().bounds;
 				if (!bound7.Intersects(bound8))
 				{
-					float cube4Y = Coloumn3[l].gameObject.transform.position.y - ((50) * Time.fixedDeltaTime);
+					float cube4Y = Coloumn3[l].gameObject.transform.position.y - 50 * Time.fixedDeltaTime;
 					Vector3 cube4Pos = Coloumn3[l].gameObject.transform.position;
 					cube4Pos.y = cube4Y;
 					Coloumn3[l].gameObject.transform.position = cube4Pos;
-					(((Collider2D)Coloumn3[l].GetComponent(typeof(Collider2D))) != null ? ((Collider2D)Coloumn3[l].GetComponent(typeof(Collider2D))) : (Collider2D)null).enabled = true;
+					((Collider2D)Coloumn3[l].GetComponent(typeof(Collider2D))).enabled = true;
 					print(" not Bounding4");
 					print(RuntimeServices.op_Addition(" l is  ", l));
 					print(RuntimeServices.op_Addition(" l+1 is  ", l + 1));
 				}
 				else if (bound7.Intersects(bound8))
 				{
-					(((CubeScript)Coloumn3[l].GetComponent(typeof(CubeScript))) != null ? ((CubeScript)Coloumn3[l].GetComponent(typeof(CubeScript))) : (CubeScript)null).SpeedFactor = 0;
-					(((Collider2D)Coloumn3[l].GetComponent(typeof(Collider2D))) != null ? ((Collider2D)Coloumn3[l].GetComponent(typeof(Collider2D))) : (Collider2D)null).enabled = true;
+					((CubeScript)Coloumn3[l].GetComponent(typeof(CubeScript))).SpeedFactor = 0;
+					((Collider2D)Coloumn3[l].GetComponent(typeof(Collider2D))).enabled = true;
 					print("Bounding4");
 					print(RuntimeServices.op_Addition(" l is  ", l));
 					print(RuntimeServices.op_Addition(" l+1 is  ", l + 1));
@@ -570,19 +567,19 @@ public class sourceScript : MonoBehaviour
 				bound10 = Coloumn4[m + 1].GetComponent<Renderer>().bounds;
 				if (!bound9.Intersects(bound10))
 				{
-					float cube5Y = Coloumn4[m].gameObject.transform.position.y - ((50) * Time.fixedDeltaTime);
+					float cube5Y = Coloumn4[m].gameObject.transform.position.y - 50 * Time.fixedDeltaTime;
 					Vector3 cube5Pos = Coloumn4[m].gameObject.transform.position;
 					cube5Pos.y = cube5Y;
 					Coloumn4[m].gameObject.transform.position = cube5Pos;
-					(((Collider2D)Coloumn4[m].GetComponent(typeof(Collider2D))) != null ? ((Collider2D)Coloumn4[m].GetComponent(typeof(Collider2D))) : (Collider2D)null).enabled = true;
+					((Collider2D)Coloumn4[m].GetComponent(typeof(Collider2D))).enabled = true;
 					print(" not Bounding5");
 					print(RuntimeServices.op_Addition(" m is  ", m));
 					print(RuntimeServices.op_Addition(" m+1 is  ", m + 1));
 				}
 				else if (bound9.Intersects(bound10))
 				{
-					(((CubeScript)Coloumn4[m].GetComponent(typeof(CubeScript))) != null ? ((CubeScript)Coloumn4[m].GetComponent(typeof(CubeScript))) : (CubeScript)null).SpeedFactor = 0;
-					(((Collider2D)Coloumn4[m].GetComponent(typeof(Collider2D))) != null ? ((Collider2D)Coloumn4[m].GetComponent(typeof(Collider2D))) : (Collider2D)null).enabled = true;
+					((CubeScript)Coloumn4[m].GetComponent(typeof(CubeScript))).SpeedFactor = 0;
+					((Collider2D)Coloumn4[m].GetComponent(typeof(Collider2D))).enabled = true;
 					print("Bounding5");
 					print(RuntimeServices.op_Addition(" m is  ", m));
 					print(RuntimeServices.op_Addition(" m+1 is  ", m + 1));

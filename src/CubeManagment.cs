@@ -330,7 +330,7 @@ public class CubeManagment : MonoBehaviour {
 			if (canEliminated [8] == 1) {
 						isEliminated = true;
 
-						foreach (GameObject Source in GameObject.FindGameObjectWithTag("Source").GetComponent<sourceScript>().BaseCubes) {
+						foreach (GameObject baseCube in GameObject.FindGameObjectWithTag("Source").GetComponent<sourceScript>().BaseCubes) {
 				}
 				
 						// Every tracked cube, including the row about to be hidden, is flagged
@@ -360,7 +360,7 @@ public class CubeManagment : MonoBehaviour {
 				if (canEliminated [7] == 1) {
 				isEliminated = true;
 
-				foreach (GameObject Source in GameObject.FindGameObjectWithTag("Source").GetComponent<sourceScript>().BaseCubes) {
+				foreach (GameObject baseCube in GameObject.FindGameObjectWithTag("Source").GetComponent<sourceScript>().BaseCubes) {
 				}
 				
 				
@@ -380,7 +380,7 @@ public class CubeManagment : MonoBehaviour {
 		if (canEliminated [6] == 1) {
 				isEliminated = true;
 
-				foreach (GameObject Source in GameObject.FindGameObjectWithTag("Source").GetComponent<sourceScript>().BaseCubes) {
+				foreach (GameObject baseCube in GameObject.FindGameObjectWithTag("Source").GetComponent<sourceScript>().BaseCubes) {
 				}
 
 
@@ -400,7 +400,7 @@ public class CubeManagment : MonoBehaviour {
 		if (canEliminated [5] == 1) {
 			isEliminated = true;
 
-			foreach (GameObject Source in GameObject.FindGameObjectWithTag("Source").GetComponent<sourceScript>().BaseCubes) {
+			foreach (GameObject baseCube in GameObject.FindGameObjectWithTag("Source").GetComponent<sourceScript>().BaseCubes) {
 			}
 
 
@@ -420,7 +420,7 @@ public class CubeManagment : MonoBehaviour {
 		if (canEliminated [4] == 1) {
 			isEliminated = true;
 
-			foreach (GameObject Source in GameObject.FindGameObjectWithTag("Source").GetComponent<sourceScript>().BaseCubes) {
+			foreach (GameObject baseCube in GameObject.FindGameObjectWithTag("Source").GetComponent<sourceScript>().BaseCubes) {
 			}
 			
 
@@ -439,7 +439,7 @@ public class CubeManagment : MonoBehaviour {
 		if (canEliminated [3] == 1) {
 
 				isEliminated = true;
-				foreach (GameObject Source in GameObject.FindGameObjectWithTag("Source").GetComponent<sourceScript>().BaseCubes) {
+				foreach (GameObject baseCube in GameObject.FindGameObjectWithTag("Source").GetComponent<sourceScript>().BaseCubes) {
 				}
 				
 
@@ -459,7 +459,7 @@ public class CubeManagment : MonoBehaviour {
 
 			isEliminated = true;
 
-			foreach (GameObject Source in GameObject.FindGameObjectWithTag("Source").GetComponent<sourceScript>().BaseCubes) {
+			foreach (GameObject baseCube in GameObject.FindGameObjectWithTag("Source").GetComponent<sourceScript>().BaseCubes) {
 			}
 
 
@@ -478,7 +478,7 @@ public class CubeManagment : MonoBehaviour {
 		if (canEliminated [1] == 1) {
 			isEliminated = true;
 
-				foreach (GameObject Source in GameObject.FindGameObjectWithTag("Source").GetComponent<sourceScript>().BaseCubes) {
+				foreach (GameObject baseCube in GameObject.FindGameObjectWithTag("Source").GetComponent<sourceScript>().BaseCubes) {
 				}
 
 			GameObject.FindGameObjectWithTag("Source").GetComponent<sourceScript>().CurrentScore = GameObject.FindGameObjectWithTag("Source").GetComponent<sourceScript>().CurrentScore +5;
@@ -493,7 +493,7 @@ public class CubeManagment : MonoBehaviour {
 		if (canEliminated [0] == 1) {
 			isEliminated = true;
 
-			foreach (GameObject Source in GameObject.FindGameObjectWithTag("Source").GetComponent<sourceScript>().BaseCubes) {
+			foreach (GameObject baseCube in GameObject.FindGameObjectWithTag("Source").GetComponent<sourceScript>().BaseCubes) {
 			}
 
 		GameObject.FindGameObjectWithTag("Source").GetComponent<sourceScript>().CurrentScore = GameObject.FindGameObjectWithTag("Source").GetComponent<sourceScript>().CurrentScore +5;

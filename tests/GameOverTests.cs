@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static Session;
 
-/// <summary>Jobs 15 and 16: the game-over screen.</summary>
+/// <summary>The game-over screen: scores and sharing.</summary>
 public class GameOverTests
 {
     [Fact]

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using static Session;
 
-/// <summary>Jobs 1 to 5: start-up, music, look, leaving, info.</summary>
+/// <summary>Start-up and the menu: music, look, leaving, info.</summary>
 public class MenuTests
 {
     [Fact]

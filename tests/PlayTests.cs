@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static Session;
 
-/// <summary>Jobs 6 to 14: the play scene.</summary>
+/// <summary>The play scene.</summary>
 public class PlayTests
 {
     [Theory]
